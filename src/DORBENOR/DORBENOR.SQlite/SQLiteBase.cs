@@ -12,7 +12,7 @@ namespace DORBENOR.SQlite
  
         public bool Open()
         {
-            DBName = Directory.GetCurrentDirectory() + @"\client.sqlite";
+            DBName = Path.Combine(Directory.GetCurrentDirectory(), "client.sqlite");
             return this.Open(DBName);
         }
 
