@@ -46,7 +46,7 @@ namespace DORBENOR.SQlite
 			List<String[]> rows=new List<string[]>();
 
 			SQL.Open(Databasepath);
-			return SQL.Query(buildSelectString(Tablename, TableNameOrderBy, ordercondition));
+			return SQL.Query(buildSelectString(Tablename, Columname, TableNameOrderBy, ordercondition));
 		}
 
       public List<String[]> deleteValues(String Databasepath, String Tablename, String Columname, String condition)
