@@ -87,7 +87,7 @@ namespace DORBENOR.SQlite.Tests
 		public void GetValuesSelectsColumnInOrder()
 		{
 			Helper.SQLQuery(Databasepath, Seed, "");
-			Assert.Equal(new[] { new[] { "rug" }, new[] { "lamp" }, new[] { "chair" } }, Helper.getValues(Databasepath, "item", "title", "title", "DESC"));
+			Assert.Equal(new[] { new[] { "rug" }, new[] { "chair" }, new[] { "lamp" } }, Helper.getValues(Databasepath, "item", "title", "sku", "DESC"));
 		}
 
 		[Fact]
