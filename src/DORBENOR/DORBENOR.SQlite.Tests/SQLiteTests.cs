@@ -24,6 +24,9 @@ namespace DORBENOR.SQlite.Tests
 		{
 			SQLiteBase SQL = Seeded();
 			Assert.Equal(2, SQL.Execute("UPDATE item SET sold = 0 WHERE sold = 1"));
+			var previous = SQL.con;
+			SQL.Open(Databasepath);
+			Assert.Throws<ObjectDisposedException>(() => previous.State);
 			Assert.True(SQL.Close());
 		}
 

@@ -25,6 +25,8 @@ namespace DORBENOR.SQlite
              
             con.Open();
          
+            if (this.con != null)
+                this.con.Dispose();
             this.con = con;
             return true;
         }
