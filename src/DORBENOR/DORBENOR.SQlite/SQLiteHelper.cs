@@ -18,8 +18,6 @@ namespace DORBENOR.SQlite
 				
 			public List<String[]> getValues(String Databasepath, String   SQLString)
 			{
-				List<String[]> rows=new List<string[]>();
-
 				SQL.Open(Databasepath);
 				return SQL.Query(SQLString);
 			}
@@ -43,16 +41,12 @@ namespace DORBENOR.SQlite
 
      public  List<String[]> getValues(String Databasepath, String   Tablename,String Columname, String TableNameOrderBy, String ordercondition)
 		{
-			List<String[]> rows=new List<string[]>();
-
 			SQL.Open(Databasepath);
 			return SQL.Query(buildSelectString(Tablename, Columname, TableNameOrderBy, ordercondition));
 		}
 
       public List<String[]> deleteValues(String Databasepath, String Tablename, String Columname, String condition)
       {
-          List<String[]> rows = new List<string[]>();
-
           SQL.Open(Databasepath);
              return SQL.Query(buildDeleteString(Tablename,  Columname,  condition));
       }
